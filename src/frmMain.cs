@@ -36,6 +36,8 @@ namespace SomeUrlOpen
 			//XML 格納 URL 一覧の設定
 			string ファイル = "urls.xml";
 			string __xmlファイル = 電文セン + ファイル;
+			// 読み込み中は新規行を出さない（Mono の DataGridView は新規行があると追加行を 1 行失う）
+			this.dgvUrls.AllowUserToAddRows = false;
 			try
 			{
 				this.dtsUrlInfo.Clear();
@@ -50,6 +52,7 @@ namespace SomeUrlOpen
 			catch (Exception)
 			{
 			}
+			this.dgvUrls.AllowUserToAddRows = true;
 
 			this.cboSelectChk.SelectedIndex = 0;
 
@@ -435,9 +438,8 @@ namespace SomeUrlOpen
 					//何も選択されなかった場合
 					return;
 				}
-				// The grid row index is used as a table row index. This only matches while the
-				// grid shows the table rows in their own order.
-				this.dtsUrlInfo.Tables[0].Rows.RemoveAt(e.RowIndex);
+				// The clicked grid row's own DataRow is removed, so this also holds when the grid is sorted.
+				this.dtsUrlInfo.Tables[0].Rows.Remove(((DataRowView)dgv.Rows[e.RowIndex].DataBoundItem).Row);
 			}
 			else if (dgv.CurrentCell.Value.ToString() == "行挿入")
 			{
