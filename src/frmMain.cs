@@ -444,9 +444,11 @@ namespace SomeUrlOpen
 			else if (dgv.CurrentCell.Value.ToString() == "行挿入")
 			{
 				DataRow workRow = this.dtsUrlInfo.Tables[0].NewRow();
-				// A blank row is inserted above the clicked row, and the enabled column default is
-				// applied to it.
-				this.dtsUrlInfo.Tables[0].Rows.InsertAt(workRow, e.RowIndex);
+				// A blank row is inserted in the table above the clicked row's own DataRow, also when
+				// the grid is sorted (at the new-row placeholder, at the end), and the enabled column
+				// default is applied to it.
+				var 行 = dgv.Rows[e.RowIndex];
+				this.dtsUrlInfo.Tables[0].Rows.InsertAt(workRow, 行.IsNewRow ? e.RowIndex : this.dtsUrlInfo.Tables[0].Rows.IndexOf(((DataRowView)行.DataBoundItem).Row));
 			}
 			else if (dgv.CurrentCell.Value.ToString() == "表示")
 			{

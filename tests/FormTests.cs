@@ -173,12 +173,15 @@ namespace SomeUrlOpen.Tests
 			// Sorted by kind the grid shows the two rows without a kind, E, A, C, then B last.
 			grid.Sort(grid.Columns["colUrlKind"], ListSortDirection.Ascending);
 			Assert.Equal("http://b.example/", grid["colUrl", 5].Value);
+			// In the table the blank row goes above E, shown third; then B is shown last but one.
+			ClickCell(form, "colInsertRow", 2);
+			Assert.Equal(new[] { "http://a.example/", "", "http://b.example/", "http://c.example/", "http://d.example/", "", "http://e.example/" }, Urls(form));
 			Answer("No");
-			ClickCell(form, "colDel", 5);
-			Assert.Equal(6, Urls(form).Length);
+			ClickCell(form, "colDel", 6);
+			Assert.Equal(7, Urls(form).Length);
 			Answer("Yes");
-			ClickCell(form, "colDel", 5);
-			Assert.Equal(new[] { "http://a.example/", "", "http://c.example/", "http://d.example/", "http://e.example/" }, Urls(form));
+			ClickCell(form, "colDel", 6);
+			Assert.Equal(new[] { "http://a.example/", "", "http://c.example/", "http://d.example/", "", "http://e.example/" }, Urls(form));
 		}
 
 		// Every URL has a kind of its own, so with one browser per kind each one starts the stand-in
