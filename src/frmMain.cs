@@ -27,15 +27,15 @@ namespace SomeUrlOpen
 		private void frmMain_Load(object sender, EventArgs e)
 		{
 			//システム格納フォルダの設定
-			string 電文セン = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\複数のお気に入りホームページを一遍に表示\";
-			if (!File.Exists(電文セン))
+			string 格納フォルダ = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\複数のお気に入りホームページを一遍に表示\";
+			if (!File.Exists(格納フォルダ))
 			{
-				Directory.CreateDirectory(電文セン);
+				Directory.CreateDirectory(格納フォルダ);
 			}
 
 			//XML 格納 URL 一覧の設定
 			string ファイル = "urls.xml";
-			string __xmlファイル = 電文セン + ファイル;
+			string xmlファイル = 格納フォルダ + ファイル;
 			// 読み込み中は新規行を出さない（Mono の DataGridView は新規行があると追加行を 1 行失う）
 			this.dgvUrls.AllowUserToAddRows = false;
 			try
@@ -43,7 +43,7 @@ namespace SomeUrlOpen
 				this.dtsUrlInfo.Clear();
 
 				//XMLを読み込む
-				this.dtsUrlInfo.ReadXml(__xmlファイル);
+				this.dtsUrlInfo.ReadXml(xmlファイル);
 
 				//データグリッドビューのデータソースを設定する
 				this.dgvUrls.DataSource = this.dtsUrlInfo;
@@ -85,13 +85,13 @@ namespace SomeUrlOpen
 			//Setting設定の読み込み
 			try
 			{
-				string str2 = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\複数のお気に入りホームページを一遍に表示\";
-				string path = str2 + @"SomeUrlOpenSetting.dat";
+				string フォルダ = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\複数のお気に入りホームページを一遍に表示\";
+				string path = フォルダ + @"SomeUrlOpenSetting.dat";
 
 				using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 				{
-					var formatter = new XmlSerializer(typeof(SomeUrlOpenSetting));
-					var somSetting = (SomeUrlOpenSetting)formatter.Deserialize(stream);
+					var serializer = new XmlSerializer(typeof(SomeUrlOpenSetting));
+					var somSetting = (SomeUrlOpenSetting)serializer.Deserialize(stream);
 
 					this.chkDispTop.Checked = somSetting.chkDispTop;
 					this.chkSturtupShortcut.Checked = somSetting.chkSturtupShortcut;
@@ -273,15 +273,15 @@ namespace SomeUrlOpen
 							// The first URL starts a new browser process. The code waits for it to
 							// become idle and then sleeps, so that the URLs after it, which are
 							// opened through the shell, can land in that window.
-							var aaProcess = Process.Start("iexplore.exe", _strInfo[0][1].ToString());
-							aaProcess.WaitForInputIdle();
+							var process = Process.Start("iexplore.exe", _strInfo[0][1].ToString());
+							process.WaitForInputIdle();
 							Application.DoEvents();
 							Thread.Sleep(3000);
 						}
 						else if (_strInfo[i - 1][0] != _strInfo[i][0])
 						{
-							var aaProcess = Process.Start("iexplore.exe", _strInfo[i][1].ToString());
-							aaProcess.WaitForInputIdle();
+							var process = Process.Start("iexplore.exe", _strInfo[i][1].ToString());
+							process.WaitForInputIdle();
 							Application.DoEvents();
 							Thread.Sleep(3000);
 						}
@@ -298,8 +298,8 @@ namespace SomeUrlOpen
 					{
 						if (i == 0)
 						{
-							var aaProcess = Process.Start("iexplore.exe", _strInfo[0][1].ToString());
-							aaProcess.WaitForInputIdle();
+							var process = Process.Start("iexplore.exe", _strInfo[0][1].ToString());
+							process.WaitForInputIdle();
 							Application.DoEvents();
 							Thread.Sleep(3000);
 						}
@@ -361,8 +361,8 @@ namespace SomeUrlOpen
 					Directory.CreateDirectory(path);
 				}
 
-				string strフォルド = "urls.xml";
-				path = path + strフォルド;
+				string ファイル = "urls.xml";
+				path = path + ファイル;
 
 				//XML 格納 URL 一覧の情報をXMLファイルへ書き込む
 				if (this.dgvUrls.Rows.Count > 0)
@@ -388,14 +388,14 @@ namespace SomeUrlOpen
 			somSetting.cboUrlKind = this.cboUrlKind.Text;
 			somSetting.chkOpenUrlGroup = this.chkOpenUrlGroup.Checked;
 
-			string str = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\複数のお気に入りホームページを一遍に表示\";
-			string path = str + "SomeUrlOpenSetting.dat";
+			string フォルダ = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\複数のお気に入りホームページを一遍に表示\";
+			string path = フォルダ + "SomeUrlOpenSetting.dat";
 
 			// This runs during FormClosing. If an exception is thrown, it reaches the closing
 			// handler, and the stream is not closed.
 			var stream = new FileStream(path, FileMode.Create, FileAccess.Write);
-			var formatter = new XmlSerializer(typeof(SomeUrlOpenSetting));
-			formatter.Serialize(stream, somSetting);
+			var serializer = new XmlSerializer(typeof(SomeUrlOpenSetting));
+			serializer.Serialize(stream, somSetting);
 
 			stream.Close();
 		}
