@@ -265,7 +265,6 @@ namespace SomeUrlOpen
 
 				for (int i = 0; i < strInfo.Count(); i++)
 				{
-					string[][] _strInfo = strInfo;
 					if (this.chkOpenUrlGroup.Checked)
 					{
 						if (i == 0)
@@ -273,14 +272,14 @@ namespace SomeUrlOpen
 							// The first URL starts a new browser process. The code waits for it to
 							// become idle and then sleeps, so that the URLs after it, which are
 							// opened through the shell, can land in that window.
-							var process = Process.Start("iexplore.exe", _strInfo[0][1].ToString());
+							var process = Process.Start("iexplore.exe", strInfo[0][1]);
 							process.WaitForInputIdle();
 							Application.DoEvents();
 							Thread.Sleep(3000);
 						}
-						else if (_strInfo[i - 1][0] != _strInfo[i][0])
+						else if (strInfo[i - 1][0] != strInfo[i][0])
 						{
-							var process = Process.Start("iexplore.exe", _strInfo[i][1].ToString());
+							var process = Process.Start("iexplore.exe", strInfo[i][1]);
 							process.WaitForInputIdle();
 							Application.DoEvents();
 							Thread.Sleep(3000);
@@ -289,7 +288,7 @@ namespace SomeUrlOpen
 						{
 							// Starting the bare URL hands it to the shell's default handler, with
 							// a shorter 500 ms pause between URLs.
-							Process.Start(_strInfo[i][1].ToString());
+							Process.Start(strInfo[i][1]);
 							Application.DoEvents();
 							Thread.Sleep(500);
 						}
@@ -298,14 +297,14 @@ namespace SomeUrlOpen
 					{
 						if (i == 0)
 						{
-							var process = Process.Start("iexplore.exe", _strInfo[0][1].ToString());
+							var process = Process.Start("iexplore.exe", strInfo[0][1]);
 							process.WaitForInputIdle();
 							Application.DoEvents();
 							Thread.Sleep(3000);
 						}
 						else
 						{
-							Process.Start(_strInfo[i][1].ToString());
+							Process.Start(strInfo[i][1]);
 							Application.DoEvents();
 							Thread.Sleep(500);
 						}
