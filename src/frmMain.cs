@@ -60,7 +60,7 @@ namespace SomeUrlOpen
 			var urlKind列 = (DataGridViewComboBoxColumn)this.dgvUrls.Columns["colUrlKind"];
 			// Rows.Count - 1 skips the trailing new-row placeholder. Each kind is added only at
 			// its first occurrence, so both the grid column and the filter box get each distinct
-			// kind once. A row with a null kind cell throws here, inside Load.
+			// kind once. A row without a kind holds DBNull, which is added as a blank kind.
 			for (int i = 0; i < this.dgvUrls.Rows.Count - 1; i++)
 			{
 				bool 追加確認 = false;
