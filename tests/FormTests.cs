@@ -173,7 +173,7 @@ namespace SomeUrlOpen.Tests
 			// Sorted by kind the grid shows the two rows without a kind, E, A, C, then B last.
 			grid.Sort(grid.Columns["colUrlKind"], ListSortDirection.Ascending);
 			Assert.Equal("http://b.example/", grid["colUrl", 5].Value);
-			// In the table the blank row goes above E, shown third; then B is shown last but one.
+			// In the table the blank row goes above E, shown third; then B is the last row above the placeholder.
 			ClickCell(form, "colInsertRow", 2);
 			Assert.Equal(new[] { "http://a.example/", "", "http://b.example/", "http://c.example/", "http://d.example/", "", "http://e.example/" }, Urls(form));
 			Answer("No");
